@@ -186,7 +186,7 @@ namespace UScanWebSpider
                 m_objRegistrationNames.Add(new KeyValuePair<int, string>(80, "BILLIARDS"));
                 m_objRegistrationNames.Add(new KeyValuePair<int, string>(81, "BINARY"));
                 m_objRegistrationNames.Add(new KeyValuePair<int, string>(82, "BIND"));
-                m_objRegistrationNames.Add(new KeyValuePair<int, string>(82, "BIOINFORMATICS"));
+                m_objRegistrationNames.Add(new KeyValuePair<int, string>(83, "BIOINFORMATICS"));
                 m_objRegistrationNames.Add(new KeyValuePair<int, string>(84, "BIOS"));
                 m_objRegistrationNames.Add(new KeyValuePair<int, string>(85, "BIT"));
                 m_objRegistrationNames.Add(new KeyValuePair<int, string>(86, "BITMAP"));

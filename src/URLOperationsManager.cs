@@ -69,27 +69,33 @@ namespace UScanWebSpider
                 URLInfo newURlInfo=new URLInfo();
                 newURlInfo.strSelectedURL= strLinkname;
                 
-                if (CheckURLPresentInList(strLinkname))
+                // The checks and the add are one step under the lock, so two threads that meet
+                // the same link do not both record it.
+                lock (this)
                 {
-                    // An empty return tells the recursive crawler not to descend into an already
-                    // recorded URL.
-                    return ""; 
-                }
-                
-                // Relative links are joined to the starting address with a slash, so the second
-                // duplicate check has to run on the joined form.
-                if (!strLinkname.Contains("http"))
-                {
-                    newURlInfo.strSelectedURL = strOrginallink + "/" + strLinkname;
-                }
-                if (CheckURLPresentInList(newURlInfo.strSelectedURL))
-                {
-                    return ""; 
+                    if (CheckURLPresentInList(strLinkname))
+                    {
+                        // An empty return tells the recursive crawler not to descend into an already
+                        // recorded URL.
+                        return ""; 
+                    }
+
+                    // Relative links are joined to the starting address with a slash, so the second
+                    // duplicate check has to run on the joined form.
+                    if (!strLinkname.Contains("http"))
+                    {
+                        newURlInfo.strSelectedURL = strOrginallink + "/" + strLinkname;
+                    }
+                    if (CheckURLPresentInList(newURlInfo.strSelectedURL))
+                    {
+                        return ""; 
+                    }
+
+                    objUrlinfo.Add(newURlInfo);
                 }
                 
                 newURlInfo = GetOtherSEOInfomations(newURlInfo);
                 
-                objUrlinfo.Add(newURlInfo);
                 // Raised after the URL is stored, so handlers see it already in the list; the
                 // event must have a subscriber or this line throws.
                 OnAddUrlEvent(newURlInfo);
@@ -104,8 +110,8 @@ namespace UScanWebSpider
        /// <returns></returns>
        public bool CheckURLPresentInList(string CurrentURL)
        {
-           // Locks on the manager itself while scanning; only this read is guarded, the add in
-           // AddTotheList is not.
+           // Locks on the manager itself while scanning; AddTotheList holds the same lock
+           // around this check and its add.
            lock (this)
            {
                foreach (URLInfo objUrlInfo in objUrlinfo)
@@ -177,6 +183,7 @@ namespace UScanWebSpider
 
            StreamReader sr = new StreamReader(strmObj);
            string strResult = sr.ReadToEnd();
+           sr.Close();
            return strResult;
 
         }
@@ -191,7 +198,7 @@ namespace UScanWebSpider
                    strMainlink = strMainlink.Replace("https://", "");
                    strMainlink= strMainlink.Replace("http://","");
                    strMainlink = strMainlink.Replace("www.", "");
-            strMainlink = strMainlink.Replace("/", "");
+            strMainlink = strMainlink.Split('/')[0];
             return strMainlink;
         }
 /// <summary>
@@ -234,11 +241,12 @@ namespace UScanWebSpider
                                     bMatch = true;
                                 }
                             }
-                            if (strNewMatch.Length > (strMainlink.Length +11))
+                            if (strNewMatch.Length > (strMainlink.Length +12))
                             {
-                                // With domain "example.com" (11 characters) a match is cut to 22
-                                // characters before checking it contains the domain.
-                                strNewMatch = strNewMatch.Remove(strMainlink.Length + 11);
+                                // With domain "example.com" (11 characters) a match is cut to 23
+                                // characters, room for "https://www." (12), before checking it
+                                // contains the domain.
+                                strNewMatch = strNewMatch.Remove(strMainlink.Length + 12);
                             }
                             if (strNewMatch.Contains(strMainlink) && bMatch == false)
                             {
@@ -249,7 +257,8 @@ namespace UScanWebSpider
                 URLInfo[] objUrlCopy=objUrlinfo.ToArray();
                     int iNumberofDefaultThread = GetNoOfDefaultThreads();
 
-                if (iNumberofDefaultThread <= 0)
+                // With no link to follow no batch thread would start to report the end.
+                if (iNumberofDefaultThread <= 0 || objUrlCopy.Length == 0)
                 {
                     for (int iStart = 0; iStart < objUrlCopy.Length; iStart++)
                     {
@@ -261,8 +270,7 @@ namespace UScanWebSpider
                 else
                 {
                     // Splits the collected URLs into batches of this size, one thread per batch;
-                    // with 12 URLs and 5 threads each batch holds 2, so 6 threads start rather
-                    // than 5.
+                    // with 12 URLs and 5 threads each batch holds 2, and 7 threads start (see below).
                     int iCutno = objUrlCopy.Length / iNumberofDefaultThread;
                     // Fewer URLs than threads gives a batch size of zero, which would divide by
                     // zero in the modulo below, so each URL gets its own thread instead.
@@ -274,7 +282,10 @@ namespace UScanWebSpider
                     m_iNumberofUrlperThread = iCutno;
                     List<string> strUrlList = new List<string>();
 
-                    m_iNumberofThreads = iNumberofDefaultThread;
+                    // One batch at each multiple of the batch size, and one more for a last
+                    // index that is not a multiple; counted before the first batch starts.
+                    m_iNumberofThreads = (objUrlCopy.Length + iCutno - 1) / iCutno + ((objUrlCopy.Length - 1) % iCutno == 0 ? 0 : 1);
+                    m_fetchSuburlThread = new List<Thread>();
                     for (int iStart = 0; iStart < objUrlCopy.Length; iStart++)
                     {
                         // A batch is started whenever the index is a multiple of the batch size,
@@ -334,7 +345,6 @@ namespace UScanWebSpider
                 strNewlist.Add(strUrl);
             }
             
-                m_fetchSuburlThread = new List<Thread> { };
                 Thread m_Thread = new Thread(() => StartFetchThreadSubURLs(strMainURL, strNewlist,iDepth));
                 m_Thread.SetApartmentState(ApartmentState.MTA);
                 m_Thread.IsBackground = true;
@@ -358,8 +368,7 @@ namespace UScanWebSpider
                 }
                 // The last batch thread to finish, whether it succeeded or threw, reports
                 // completion to the UI.
-                m_iNumberofThreads--;
-                if (m_iNumberofThreads <= 0)
+                if (Interlocked.Decrement(ref m_iNumberofThreads) <= 0)
                 {
                     OnFetchStatusInformation("Finished url Name fetching", "", "");
                     OnAfterFetchButtonStatusInformation();                
@@ -367,8 +376,7 @@ namespace UScanWebSpider
 			}
 			catch (Exception  )
 			{
-                m_iNumberofThreads--;
-                if (m_iNumberofThreads <= 0)
+                if (Interlocked.Decrement(ref m_iNumberofThreads) <= 0)
                 {
                     OnFetchStatusInformation("Finished url Name fetching", "", "");
                     OnAfterFetchButtonStatusInformation();
@@ -397,7 +405,17 @@ namespace UScanWebSpider
             OnFetchStatusInformation("Connecting to Web Page =>" + strLinkURL+ " Search Depth=>" + iDepth.ToString(), "", "");
            
 
-            string strResult= RetrieveWebSiteData(strLinkURL);
+            string strResult;
+            try
+            {
+                strResult= RetrieveWebSiteData(strLinkURL);
+            }
+            catch (Exception)
+            {
+                // Its failure is already on its record; a page that can't be read has no links
+                // to follow, and the crawl goes on with the next one.
+                return;
+            }
 
               string pattern = @"(http|ftp|https):\/\/[\w\-_]+(\.[\w\-_]+)+([\w\-\.,@?^=%&amp;:/~\+#]*[\w\-\@?^=%&amp;/~\+#])?";
             MatchCollection matchlist = Regex.Matches(strResult, pattern, RegexOptions.IgnoreCase);
@@ -420,9 +438,9 @@ namespace UScanWebSpider
                               bMatch = true;
                         }
                     }
-                    if(strNewMatch.Length > (strMainlink.Length+11))
+                    if(strNewMatch.Length > (strMainlink.Length+12))
                     {
-                        strNewMatch= strNewMatch.Remove(strMainlink.Length+11);
+                        strNewMatch= strNewMatch.Remove(strMainlink.Length+12);
                     }
                     if (strNewMatch.Contains(strMainlink) && bMatch==false)
                     {
@@ -447,9 +465,8 @@ namespace UScanWebSpider
           try
           {
               string result;
-              // Greedy match, so with several title tags the text runs from the first opening tag
-              // to the last closing one.
-              var pattern = "(?<=<title.*>)([\\s\\S]*)(?=</title>)";
+              // Lazy match, so with several title tags the first one is taken.
+              var pattern = "(?<=<title.*>)([\\s\\S]*?)(?=</title>)";
               var regex = new Regex(pattern, RegexOptions.IgnoreCase);
               result = regex.Match(strhtml).Value.Trim();
 
@@ -459,20 +476,21 @@ namespace UScanWebSpider
               HtmlTag tag;
               HtmlParser parser = new HtmlParser(strhtml);
               string strContent;
-              // Every meta tag with a content attribute overwrites the description, so the last
-              // such tag wins, whatever its name.
+              string strName;
+              // Only a meta tag named "description" sets the description; with several the last
+              // one wins.
               while (parser.ParseNext("Meta", out tag))
               {
-                  if (tag.Attributes.TryGetValue("content", out strContent))
+                  if (tag.Attributes.TryGetValue("name", out strName) && strName.Equals("description", StringComparison.OrdinalIgnoreCase) && tag.Attributes.TryGetValue("content", out strContent))
                   {
                       tempDescription = strContent;
                       Info.strMetaDescription = tempDescription;
                   }
               }
 
-              // Matches only this exact attribute order and spacing, case sensitive; with several
-              // matches the last one is kept.
-              var matches = new Regex("<meta name=\"keywords\" content=\"(.+?)\">").Matches(strhtml);
+              // Matches only this exact attribute order and spacing, in any case, with or without
+              // " /" before the end; with several matches the last one is kept.
+              var matches = new Regex("<meta name=\"keywords\" content=\"(.+?)\"( /)?>", RegexOptions.IgnoreCase).Matches(strhtml);
               string tempkeyword;
               
               foreach (Match m in matches)
