@@ -162,6 +162,7 @@ namespace UScanWebSpider
         public void StartFetch(string strSelectedlinkname, int SearchDepth, string strExcludeURL)
         {
           
+                m_bFailedFetching = false;
                 // Crawling runs off the calling thread so the UI stays responsive; results come
                 // back only through the events.
                 OnUpLoadThread = new Thread(() => StartFetchingUrls(strSelectedlinkname, SearchDepth, strExcludeURL));
@@ -184,6 +185,7 @@ namespace UScanWebSpider
            StreamReader sr = new StreamReader(strmObj);
            string strResult = sr.ReadToEnd();
            sr.Close();
+           webObj.Dispose();
            return strResult;
 
         }
@@ -315,7 +317,7 @@ namespace UScanWebSpider
             {
                 // A failed start is retried by launching a new fetch thread until the trial count
                 // reaches the retry limit of 4, after which the error is shown and the failure
-                // flag blocks stopping.
+                // flag blocks stopping until the next fetch.
                 if (m_numberofRetry == m_numberofTrails)
                 {
                     m_bFailedFetching = true;
@@ -324,10 +326,10 @@ namespace UScanWebSpider
                 }
                 else
                 {
-                    StartFetch(m_strUrlName, m_iUrlSearchDepth, m_strExcludeUrl);
-                    // The count is raised after the new thread is started, so the retry thread may
-                    // already be running when it changes.
+                    // The count is raised before the new thread is started, so the retry thread
+                    // always sees it.
                     m_numberofTrails++;
+                    StartFetch(m_strUrlName, m_iUrlSearchDepth, m_strExcludeUrl);
                 }
             }
       }
@@ -512,8 +514,8 @@ namespace UScanWebSpider
       {
           try
           {
-              // After retries are exhausted no threads are suspended.
-              if (m_bFailedFetching)
+              // Before any fetch, or after retries are exhausted, no threads are suspended.
+              if (m_bFailedFetching || OnUpLoadThread == null)
               {
                   return;
               }

@@ -63,25 +63,28 @@ namespace UScanWebSpider.Tests
             using (TestSite objSite = new TestSite())
             {
                 string R = objSite.Root;
+                // The same site under a secure scheme and a www prefix, from the start page and
+                // from a page found on it; the pages link back to the root, not the start page.
                 string strWww = R.Replace("http://", "https://www.") + "/w.html";
                 string[] strShared = { R + "/a.html", R + "/b.html", R + "/c.html", R + "/d.html", R + "/e.html", R + "/deep.html" };
                 objSite.Pages["/index.html"] = TestSite.Page("Home", R + "/a.html", R + "/b.html", R + "/c.html", R + "/d.html", R + "/e.html",
                     R + "/style.css", "http://other-host.org/x.html", R + "/secret.html", R + "/missing.html", strWww);
                 objSite.Pages["/a.html"] = "<html><head><title>Page A</title><meta name=\"description\" content=\"About A\">"
-                    + "<meta name=\"keywords\" content=\"alpha, beta\"></head><body>" + string.Join(" ", strShared) + "</body></html>";
+                    + "<meta name=\"keywords\" content=\"alpha, beta\"></head><body>" + string.Join(" ", strShared) + " " + strWww + "2</body></html>";
                 foreach (string strName in new[] { "b", "c", "d", "e" })
                 {
-                    objSite.Pages["/" + strName + ".html"] = TestSite.Page(strName, strShared.Concat(new[] { R + "/index.html" }).ToArray());
+                    objSite.Pages["/" + strName + ".html"] = TestSite.Page(strName, strShared.Concat(new[] { R + "/" }).ToArray());
                 }
                 objSite.Pages["/deep.html"] = TestSite.Page("Deep");
                 objSite.Pages["/secret.html"] = TestSite.Page("Secret");
+                objSite.Pages["/"] = TestSite.Page("Root");
 
                 Crawl objCrawl = new Crawl(R + "/index.html", 2, "secret");
                 Assert.True(objCrawl.Finished.WaitOne(30000), "the crawl did not finish");
                 Thread.Sleep(1000);
 
                 List<string> strUrls = objCrawl.Urls();
-                Assert.Equal(new[] { R + "/a.html", R + "/b.html", R + "/c.html", R + "/d.html", R + "/deep.html", R + "/e.html", R + "/index.html", R + "/missing.html", strWww },
+                Assert.Equal(new[] { R + "/", R + "/a.html", R + "/b.html", R + "/c.html", R + "/d.html", R + "/deep.html", R + "/e.html", R + "/missing.html", strWww, strWww + "2" },
                     strUrls.OrderBy(strUrl => strUrl, StringComparer.Ordinal));
                 Assert.Equal(new[] { "finish" }, objCrawl.Events.Skip(strUrls.Count));
 
