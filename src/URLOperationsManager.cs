@@ -19,7 +19,7 @@ namespace UScanWebSpider
         public int m_numberofTrails;
         public bool m_bFailedFetching;
         
-        bool m_strStopThread;
+        bool m_bStopThread;
         string m_strExcludeUrl;
         string m_strUrlName;
         public Thread OnUpLoadThread;
@@ -45,7 +45,7 @@ namespace UScanWebSpider
             m_iNumberofThreads = 0;
             m_iNumberofUrlperThread = 0;
 
-            m_strStopThread = false;
+            m_bStopThread = false;
            
             m_strExcludeUrl = string.Empty;
             m_strUrlName = string.Empty;
@@ -66,8 +66,8 @@ namespace UScanWebSpider
        public string AddTotheList(string strLinkname,string strOrginallink, int iSearchDepth)
        {
 
-                URLInfo newURlInfo=new URLInfo();
-                newURlInfo.strSelectedURL= strLinkname;
+                URLInfo newUrlInfo=new URLInfo();
+                newUrlInfo.strSelectedURL= strLinkname;
                 
                 // The checks and the add are one step under the lock, so two threads that meet
                 // the same link do not both record it.
@@ -84,23 +84,23 @@ namespace UScanWebSpider
                     // duplicate check has to run on the joined form.
                     if (!strLinkname.Contains("http"))
                     {
-                        newURlInfo.strSelectedURL = strOrginallink + "/" + strLinkname;
+                        newUrlInfo.strSelectedURL = strOrginallink + "/" + strLinkname;
                     }
-                    if (CheckURLPresentInList(newURlInfo.strSelectedURL))
+                    if (CheckURLPresentInList(newUrlInfo.strSelectedURL))
                     {
                         return ""; 
                     }
 
-                    objUrlinfo.Add(newURlInfo);
+                    objUrlinfo.Add(newUrlInfo);
                 }
                 
-                newURlInfo = GetOtherSEOInfomations(newURlInfo);
+                newUrlInfo = GetOtherSEOInfomations(newUrlInfo);
                 
                 // Raised after the URL is stored, so handlers see it already in the list; the
                 // event must have a subscriber or this line throws.
-                OnAddUrlEvent(newURlInfo);
+                OnAddUrlEvent(newUrlInfo);
             
-            return newURlInfo.strSelectedURL;;
+            return newUrlInfo.strSelectedURL;
             
        }
        /// <summary>
@@ -169,7 +169,7 @@ namespace UScanWebSpider
                 OnUpLoadThread.SetApartmentState(ApartmentState.MTA);
                 OnUpLoadThread.IsBackground = true;
                 OnUpLoadThread.Start();
-                m_strStopThread = false;
+                m_bStopThread = false;
         }
 /// <summary>
 /// this operation get web page from internet .
@@ -347,11 +347,11 @@ namespace UScanWebSpider
                 strNewlist.Add(strUrl);
             }
             
-                Thread m_Thread = new Thread(() => StartFetchThreadSubURLs(strMainURL, strNewlist,iDepth));
-                m_Thread.SetApartmentState(ApartmentState.MTA);
-                m_Thread.IsBackground = true;
-                m_Thread.Start();
-                m_fetchSuburlThread.Add(m_Thread);
+                Thread objThread = new Thread(() => StartFetchThreadSubURLs(strMainURL, strNewlist,iDepth));
+                objThread.SetApartmentState(ApartmentState.MTA);
+                objThread.IsBackground = true;
+                objThread.Start();
+                m_fetchSuburlThread.Add(objThread);
             
         }
         /// <summary>
@@ -466,15 +466,11 @@ namespace UScanWebSpider
 
           try
           {
-              string result;
               // Lazy match, so with several title tags the first one is taken.
               var pattern = "(?<=<title.*>)([\\s\\S]*?)(?=</title>)";
               var regex = new Regex(pattern, RegexOptions.IgnoreCase);
-              result = regex.Match(strhtml).Value.Trim();
+              Info.strUrlTitle = regex.Match(strhtml).Value.Trim();
 
-              Info.strUrlTitle = result;
-
-              string tempDescription;
               HtmlTag tag;
               HtmlParser parser = new HtmlParser(strhtml);
               string strContent;
@@ -485,20 +481,17 @@ namespace UScanWebSpider
               {
                   if (tag.Attributes.TryGetValue("name", out strName) && strName.Equals("description", StringComparison.OrdinalIgnoreCase) && tag.Attributes.TryGetValue("content", out strContent))
                   {
-                      tempDescription = strContent;
-                      Info.strMetaDescription = tempDescription;
+                      Info.strMetaDescription = strContent;
                   }
               }
 
               // Matches only this exact attribute order and spacing, in any case, with or without
               // " /" before the end; with several matches the last one is kept.
               var matches = new Regex("<meta name=\"keywords\" content=\"(.+?)\"( /)?>", RegexOptions.IgnoreCase).Matches(strhtml);
-              string tempkeyword;
               
               foreach (Match m in matches)
               {
-                  tempkeyword = m.Groups[1].Value;
-                  Info.strUrlMetaTags = tempkeyword;
+                  Info.strUrlMetaTags = m.Groups[1].Value;
               }
           }
           catch (System.Exception ex)
@@ -520,15 +513,15 @@ namespace UScanWebSpider
                   return;
               }
              
-                  m_strStopThread = true;
+                  m_bStopThread = true;
 
                   // With no batch threads yet, the main fetch thread is suspended; otherwise the
                   // batch threads in the list are.
-                  if (m_iNumberofThreads <= 0 && m_strStopThread)
+                  if (m_iNumberofThreads <= 0 && m_bStopThread)
                   {
                       OnUpLoadThread.Suspend();
                   }
-                  else if (m_iNumberofThreads > 0 && m_strStopThread)
+                  else if (m_iNumberofThreads > 0 && m_bStopThread)
                   {
                       foreach (Thread thread in m_fetchSuburlThread)
                       {
