@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Xml.Serialization;
-using System.IO;
 
 namespace UScanWebSpider
 {
@@ -113,34 +112,31 @@ namespace UScanWebSpider
             System.IO.Directory.CreateDirectory(result);
 
             //Create a file stream object to read the settings file
-            FileStream weatherDataFileStream = null;
+            FileStream SettingsdataFileStream = null;
             try
             {
                 XmlSerializer deserializer = new XmlSerializer(typeof(UrlManagerSettings));
                 // FileMode.Open throws when Settings.xml does not exist yet, and the catch below
                 // turns that into default settings.
-                weatherDataFileStream = new FileStream(result + "//Settings.xml", FileMode.Open);// Stream to read from the Settings.xml file
+                SettingsdataFileStream = new FileStream(result + "//Settings.xml", FileMode.Open);// Stream to read from the Settings.xml file
 
-                UrlManagerSettings weatherModel = (UrlManagerSettings)deserializer.Deserialize(weatherDataFileStream);
-
-                return weatherModel;
+                return (UrlManagerSettings)deserializer.Deserialize(SettingsdataFileStream);
             }
             catch (Exception)
             {
                 // A missing, locked or malformed file all end here, so callers get an empty URL
                 // list, an empty exclude string, and zero depth and thread count rather than an
                 // exception.
-                UrlManagerSettings weatherModel = new UrlManagerSettings();
-                return weatherModel;
+                return new UrlManagerSettings();
             }
             finally
             {
 
                 // Null when the FileStream constructor threw, so there is nothing to close.
-                if (weatherDataFileStream != null)//Close the stream
+                if (SettingsdataFileStream != null)//Close the stream
                 {
-                    weatherDataFileStream.Close();
-                    weatherDataFileStream.Dispose();
+                    SettingsdataFileStream.Close();
+                    SettingsdataFileStream.Dispose();
                 }
             }
         }
